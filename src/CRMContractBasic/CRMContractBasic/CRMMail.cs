@@ -1,0 +1,106 @@
+using System;
+using System.Data.Services.Common;
+
+namespace CRMContractBasic
+{
+    public class CRMMail
+    {
+        public int notifications { get; set; }
+        public int isunsafe { get; set; }
+        public int correlationmethod { get; set; } 
+        public int statuscode { get; set; } 
+        public string description { get; set; } 
+        public bool isemailfollowed { get; set; } 
+        public DateTime createdon { get; set; } 
+        public int attachmentcount { get; set; }
+        public bool followemailuserpreference { get; set; } 
+        public int statecode { get; set; } 
+        public bool isbilled { get; set; } 
+        public string subject { get; set; } 
+        public string _ownerid_value { get; set; } 
+        public bool deliveryreceiptrequested { get; set; } 
+        public bool directioncode { get; set; } 
+        public bool compressed { get; set; } 
+        public DateTime modifiedon { get; set; } 
+        public int emailremindertype { get; set; } 
+        public int versionnumber { get; set; } 
+        public int prioritycode { get; set; } 
+        public string _owningbusinessunit_value { get; set; } 
+        public bool isregularactivity { get; set; } 
+        public bool isemailreminderset { get; set; } 
+        public string _modifiedby_value { get; set; } 
+        public bool readreceiptrequested { get; set; } 
+        public string activitytypecode { get; set; } 
+        public string _regardingobjectid_value { get; set; } 
+        public string sender { get; set; } 
+        public bool isworkflowcreated { get; set; } 
+        public int deliveryprioritycode { get; set; } 
+        public string _createdby_value { get; set; }
+        public int emailreminderstatus { get; set; } 
+        public string torecipients { get; set; } 
+        public string _owninguser_value { get; set; } 
+        public string activityid { get; set; }
+        public Object lastonholdtime { get; set; }
+        public Object _owningteam_value { get; set; }
+        public Object exchangeitemid { get; set; }
+        public Object ismapiprivate { get; set; }
+        public Object seriesid { get; set; }
+        public Object deliverylastattemptedon { get; set; }
+        public Object _sendermailboxid_value { get; set; }
+        public Object scheduledend { get; set; }
+        public Object onholdtime { get; set; }
+        public Object community { get; set; }
+        public Object sortdate { get; set; }
+        public Object instancetypecode { get; set; }
+        public Object timezoneruleversionnumber { get; set; }
+        public Object _createdonbehalfby_value { get; set; }
+        public Object _transactioncurrencyid_value { get; set; }
+        public Object processid { get; set; }
+        public Object _serviceid_value { get; set; }
+        public Object _slaid_value { get; set; }
+        public Object stageid { get; set; }
+        public Object actualstart { get; set; }
+        public Object utcconversiontimezonecode { get; set; }
+        public Object exchangeweblink { get; set; }
+        public Object scheduleddurationminutes { get; set; }
+        public Object senton { get; set; }
+        public Object scheduledstart { get; set; }
+        public Object _slainvokedid_value { get; set; }
+        public Object postponeactivityprocessinguntil { get; set; }
+        public Object _modifiedonbehalfby_value { get; set; }
+        public Object exchangerate { get; set; }
+        public Object actualdurationminutes { get; set; }
+        public Object traversedpath { get; set; }
+        public Object activityadditionalparams { get; set; }
+        public Object leftvoicemail { get; set; }
+        public Object actualend { get; set; }
+        public Object reminderactioncardid { get; set; }
+        public Object trackingtoken { get; set; }
+        public Object overriddencreatedon { get; set; }
+        public Object emailremindertext { get; set; }
+        public Object emailtrackingid { get; set; }
+        public Object emailreminderexpirytime { get; set; }
+        public Object subcategory { get; set; }
+        public Object _parentactivityid_value { get; set; }
+        public Object postponeemailprocessinguntil { get; set; }
+        public Object category { get; set; }
+        public Object replycount { get; set; }
+        public Object _sendersaccount_value { get; set; }
+        public Object linksclickedcount { get; set; }
+        public Object submittedby { get; set; }
+        public Object _emailsender_value { get; set; }
+        public Object conversationtrackingid { get; set; }
+        public Object deliveryattempts { get; set; }
+        public Object opencount { get; set; }
+        public Object delayedemailsendtime { get; set; }
+        public Object _templateid_value { get; set; }
+        public Object inreplyto { get; set; }
+        public Object mimetype { get; set; }
+        public Object messageid { get; set; }
+        public Object lastopenedtime { get; set; }
+        public Object importsequencenumber { get; set; }
+        public Object conversationindex { get; set; }
+        public Object baseconversationindexhash { get; set; }
+        public Object attachmentopencount { get; set; }
+    }
+}
