@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using CRMContractBasic;
 using Newtonsoft.Json;
 
 namespace CRMContractBasic.Example

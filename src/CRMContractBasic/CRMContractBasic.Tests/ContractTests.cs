@@ -1,5 +1,4 @@
 using System;
-using CRMContractBasic;
 using Newtonsoft.Json;
 using Xunit;
 
